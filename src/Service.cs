@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.IO;
-using System.Linq;
 using System.Runtime.Serialization;
 using System.ServiceModel;
 using System.Xml.Linq;
